@@ -52,10 +52,12 @@ namespace Slash.ECS.Systems {
         }
 
         /// <summary>
-        /// Creates and initializes one instance of each class marked [GameSystem] in the assembly.
+        /// Creates and initializes one instance of each class marked [GameSystem] in the assembly, in
+        /// the order of their full names.
         /// </summary>
         public void StartGame(IAttributeTable configuration, Assembly assembly) {
-            foreach (var type in assembly.GetTypes().Where(type => type.IsDefined(typeof(GameSystemAttribute), false))) {
+            var systemTypes = assembly.GetTypes().Where(type => type.IsDefined(typeof(GameSystemAttribute), false));
+            foreach (var type in systemTypes.OrderBy(type => type.FullName)) {
                 var system = (GameSystem) Activator.CreateInstance(type);
                 system.EventManager = this.EventManager;
                 system.EntityManager = this.EntityManager;
