@@ -45,7 +45,7 @@ namespace Slash.ECS.Events {
                 var e = this.queue.Dequeue();
                 List<Action<GameEvent>> handlers;
                 if (this.listeners.TryGetValue(e.EventType, out handlers)) {
-                    foreach (var handler in handlers.ToArray()) {
+                    foreach (var handler in handlers) {
                         handler(e);
                     }
                 }
