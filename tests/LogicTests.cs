@@ -112,6 +112,20 @@ namespace Tests {
         }
 
         [Fact]
+        public void TeardownEndsRoundUndecided() {
+            var objective = this.Create(new AttributeTable(), new LevelObjectiveComponent());
+            var unit = this.Create(new AttributeTable(), new ScorableComponent());
+
+            this.game.EntityManager.RemoveEntity(objective);
+            this.game.EntityManager.RemoveEntity(unit);
+            this.game.Update();
+
+            Assert.Contains(GameOverEvent.GameOver, this.events);
+            Assert.DoesNotContain(GameOverEvent.Victory, this.events);
+            Assert.DoesNotContain(GameOverEvent.Defeat, this.events);
+        }
+
+        [Fact]
         public void LevelNeedsIndexAndInfo() {
             this.Create(new AttributeTable {
                 { LevelIndexComponent.AttributeLevelIndex, 3 },

@@ -92,9 +92,14 @@ namespace Swarm.Logic.Features.Scoring.Systems {
 
         /// <summary>
         /// The comparison is inclusive, so with a required score of 10, a score of exactly 10 is a
-        /// win; this handler needs an objective to be set.
+        /// win; without an objective, as after the level's teardown, the round is decided neither
+        /// way.
         /// </summary>
         private void OnGameOver(GameEvent e) {
+            if (this.objective == null) {
+                return;
+            }
+
             if (this.score >= this.objective.LevelObjectiveComponent.RequiredScore) {
                 this.EventManager.QueueEvent(GameOverEvent.Victory);
             } else {
