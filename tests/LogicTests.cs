@@ -41,7 +41,6 @@ namespace Tests {
         public void LethalSecondKillsFirst() {
             var lethal = this.Create(new AttributeTable(), new LethalComponent());
             var unit = this.Create(new AttributeTable(), new ScorableComponent());
-            this.Create(new AttributeTable(), new LevelObjectiveComponent());
 
             this.Collide(lethal, unit);
             Assert.Empty(this.events.OfType<EntityKilledData>());
@@ -58,7 +57,6 @@ namespace Tests {
             var goal = this.Create(new AttributeTable(), new GoalComponent());
             var heavyUnit = this.Create(new AttributeTable { { ScorableComponent.AttributeScore, 2 } }, new ScorableComponent());
             var unit = this.Create(new AttributeTable(), new ScorableComponent());
-            this.Create(new AttributeTable(), new ScorableComponent());
 
             this.Collide(goal, heavyUnit);
             Assert.Empty(this.events.OfType<ScoreChangedData>());
@@ -81,7 +79,6 @@ namespace Tests {
         public void LastUnitGoneEndsRound() {
             var goal = this.Create(new AttributeTable(), new GoalComponent());
             var lethal = this.Create(new AttributeTable(), new LethalComponent());
-            this.Create(new AttributeTable(), new LevelObjectiveComponent());
             var unit = this.Create(new AttributeTable(), new ScorableComponent());
             var lastUnit = this.Create(new AttributeTable(), new ScorableComponent());
 
